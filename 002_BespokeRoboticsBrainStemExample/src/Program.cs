@@ -36,13 +36,13 @@ namespace Bespoke.Robotics.BrainStem.Example
                 Thread.Sleep( 1000 ); 	// Allow time for our module to power up and reboot.
                 
                 // Example: Get Servo Position
-                byte position = CommandManager.GetServoPosition( mModuleAddress, ServoIdType.BrainStemServo0 );
+                byte position = CommandManager.GetServoPosition( mModuleAddress, ServoIdType.Servo0 );
                 Console.WriteLine( "Servo Position: {0}", position );
 
                 // Example: Get A2D value
                 bool fastSetup = true;
                 bool fastRead  = false;                   
-                int analogValue = CommandManager.ReadA2DInput( mModuleAddress, AnalogToDigitalIoPinType.BrainStemA2d0, fastSetup, fastRead );               
+                int analogValue = CommandManager.ReadA2DInput( mModuleAddress, AnalogToDigitalIoPinType.Pin0, fastSetup, fastRead );               
                 Console.WriteLine( "Analog Value: {0} ", analogValue ); 
             }
             catch( Exception e )

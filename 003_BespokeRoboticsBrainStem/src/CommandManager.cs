@@ -594,13 +594,16 @@ namespace Bespoke.Robotics.BrainStem
                         else
                             throw new CommandException(Packet.CommandCodeType.DigitalIo, "Expected digital I/O timer response.");
                     }
-                    // A timer reply must be exactly three bytes; only the first two are used to
-                    // build the time below.
+                    // A timer reply must be exactly three bytes: the device code, then the high and
+                    // low bytes of the time.
                     if (replyPacket.Data == null || replyPacket.Data.Length != 3)
                         throw new CommandException(Packet.CommandCodeType.DigitalIo, "Invalid digital I/O timer response.");
                     // Parse the input value.
-                    byte[] timerData = { replyPacket.Data[1], replyPacket.Data[0] };
-                    time = new DigitalIoTime((DigitalIoTimerId)replyPacket.Data[0], timerData);
+                    byte deviceId;
+                    bool replyToHost, replyToReflex;
+                    Instance.ParseDeviceInputCode(replyPacket.Data[0], out deviceId, out replyToHost, out replyToReflex);
+                    byte[] timerData = { replyPacket.Data[1], replyPacket.Data[2] };
+                    time = new DigitalIoTime((DigitalIoTimerId)deviceId, timerData);
                 }
                 return time;
             }

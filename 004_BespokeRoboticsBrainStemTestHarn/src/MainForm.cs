@@ -140,7 +140,7 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
         #region Event Managers
 
         /// <summary>
-        /// Checks the radio button when the heartbeat is internal and clears it otherwise. It is
+        /// Checks the radio button when the module's heartbeat is up and clears it otherwise. It is
         /// safe to call from any thread.
         /// </summary>
         private void SetHeartBeatButton( bool up )
@@ -221,8 +221,8 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
 
         private void mStream_HeartbeatReceived( object sender, HeartbeatEventsArgs e )
         {
-            // Only an internal heartbeat checks the button.
-            bool up = (e.HeartbeatType == HeartbeatType.Internal);
+            // Only an up heartbeat from the module checks the button.
+            bool up = (e.HeartbeatType == HeartbeatType.StemToHostUp);
             SetHeartBeatButton( up );
         }
 
@@ -440,7 +440,7 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
                     // The button text names the mode to send next. After a successful send, the
                     // text flips to the other mode.
                     HeartbeatModeType type = (heartbeatModeButton.Text == INTERNAL_HEARTBEAT_TEXT 
-                        ? HeartbeatModeType.Internal : HeartbeatModeType.External);
+                        ? HeartbeatModeType.Internal : HeartbeatModeType.LinkDependent);
 
                     CommandManager.SetSystemParameter( mModuleAddress, SystemParameterType.HeartbeatMode,
                         type );

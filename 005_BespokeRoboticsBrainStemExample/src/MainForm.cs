@@ -26,6 +26,7 @@ namespace Bespoke.Robotics.BrainStem.Example
                 // single message box; the form still opens.
                 mModuleAddress = Configuration.Configuration.BrainStem.ModuleAddress;
                 mStream = new Stream();
+                mStream.HeartbeatReceived += new HeartbeatReceivedEventHandler(mStream_HeartbeatReceived);
                 mStream.Open();
 
                 CommandManager.Init(mStream, Configuration.Configuration.BrainStem.CommandReplyTimeout);
@@ -37,13 +38,13 @@ namespace Bespoke.Robotics.BrainStem.Example
                 Thread.Sleep(1000);
 
                 // retrieve servo 1 position
-                byte servoPosition = CommandManager.GetServoPosition(mModuleAddress, ServoIdType.Zero);
+                byte servoPosition = CommandManager.GetServoPosition(mModuleAddress, ServoIdType.Servo0);
                 // SetOutputText is called on the UI thread here, so the text is appended directly
                 // before the form is shown.
                 SetOutputText("Servo Position: " + servoPosition + Environment.NewLine);
 
-                // retrieve analog A pin value
-                int anologValue = CommandManager.ReadA2DInput(this.mModuleAddress, AnalogToDigitalIoPinType.A, true, false);
+                // retrieve analog pin 0 value
+                int anologValue = CommandManager.ReadA2DInput(this.mModuleAddress, AnalogToDigitalIoPinType.Pin0, true, false);
                 SetOutputText("Analog Value: " + anologValue + Environment.NewLine);
             }
             catch(Exception ex)
@@ -58,7 +59,7 @@ namespace Bespoke.Robotics.BrainStem.Example
         /// </summary>
         void mStream_HeartbeatReceived(object sender, HeartbeatEventsArgs e)
         {
-            bool up = (e.HeartbeatType == HeartbeatType.Up);
+            bool up = (e.HeartbeatType == HeartbeatType.StemToHostUp);
             SetHeartBeatText(up);
         }
 
