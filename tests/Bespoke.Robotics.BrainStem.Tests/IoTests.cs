@@ -1,0 +1,83 @@
+using System;
+using System.Diagnostics;
+
+using Xunit;
+
+namespace Bespoke.Robotics.BrainStem.Tests
+{
+    public class IoTests : ModuleTest
+    {
+        [Fact]
+        public void ReadA2DInputJoinsTheTwoValueBytes()
+        {
+            var request = Answer( 4, new byte[] { 2, 4, 4, 0x82, 0xAF, 0x01 } );
+            Assert.Equal( 701, CommandManager.ReadA2DInput( ADDRESS, AnalogToDigitalIoPinType.Pin2, true, false ) );
+            Assert.Equal( new byte[] { 2, 2, 25, 0x82 }, request.Result );
+        }
+
+        [Fact]
+        public void ReadA2DInputClampsTo1023()
+        {
+            Answer( 4, new byte[] { 2, 4, 4, 0x80, 0xFF, 0x0A } );
+            Assert.Equal( 1023, CommandManager.ReadA2DInput( ADDRESS, AnalogToDigitalIoPinType.Pin0, true, false ) );
+        }
+
+        [Fact]
+        public void ReadA2DInputWaitsForNothingWithoutTheHostFlag()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            Assert.Equal( 0, CommandManager.ReadA2DInput( ADDRESS, AnalogToDigitalIoPinType.Pin1, false, true ) );
+            Assert.True( watch.ElapsedMilliseconds < REPLY_TIMEOUT );
+            Expect( 2, 2, 25, 0x41 );
+        }
+
+        [Fact]
+        public void ReadDigitalInputReturnsTheLevel()
+        {
+            var request = Answer( 4, new byte[] { 2, 3, 4, 0x83, 1 } );
+            Assert.True( CommandManager.ReadDigitalInput( ADDRESS, DigitalIoPinType.Pin3, true, false ) );
+            Assert.Equal( new byte[] { 2, 2, 27, 0x83 }, request.Result );
+        }
+
+        [Fact]
+        public void WriteDigitalOutputSendsPinAndLevel()
+        {
+            CommandManager.WriteDigitalOutput( ADDRESS, DigitalIoPinType.Pin1, true );
+            Expect( 2, 3, 27, 1, 1 );
+        }
+
+        [Fact]
+        public void ConfigureDigitalIoPinWritesAndGetDigitalIoPinConfigurationReadsTheFlags()
+        {
+            CommandManager.ConfigureDigitalIoPin( ADDRESS, new DigitalIoPinConfiguration( DigitalIoPinType.Pin4,
+                DigitalIoDirectionType.Output, true, false, true, DigitalIoTimerModeType.Width ) );
+            Expect( 2, 3, 26, 4, 0x1B );
+
+            var request = Answer( 4, new byte[] { 2, 3, 26, 4, 0x06 } );
+            DigitalIoPinConfiguration configuration = CommandManager.GetDigitalIoPinConfiguration( ADDRESS, DigitalIoPinType.Pin4 );
+            Assert.Equal( new byte[] { 2, 2, 26, 4 }, request.Result );
+            Assert.Equal( DigitalIoDirectionType.Input, configuration.Direction );
+            Assert.True( configuration.Enabled );
+            Assert.True( configuration.Trigger );
+            Assert.False( configuration.TargetState );
+            Assert.Equal( DigitalIoTimerModeType.Edge, configuration.TimerMode );
+        }
+
+        [Fact]
+        public void ResetDigitalIoPinSendsPin()
+        {
+            CommandManager.ResetDigitalIoPin( ADDRESS, DigitalIoPinType.Pin2 );
+            Expect( 2, 2, 28, 2 );
+        }
+
+        [Fact]
+        public void ReadDigitalIoTimerReturnsTheTimerAndItsTwoBytes()
+        {
+            var request = Answer( 4, new byte[] { 2, 4, 4, 0x81, 0x12, 0x34 } );
+            DigitalIoTime time = CommandManager.ReadDigitalIoTimer( ADDRESS, DigitalIoTimerId.One, true, false );
+            Assert.Equal( new byte[] { 2, 2, 29, 0x81 }, request.Result );
+            Assert.Equal( DigitalIoTimerId.One, time.DigitalIoTimerId );
+            Assert.Equal( new byte[] { 0x12, 0x34 }, time.Time );
+        }
+    }
+}

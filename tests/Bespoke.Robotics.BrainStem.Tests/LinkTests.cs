@@ -1,0 +1,108 @@
+using System;
+using System.Diagnostics;
+using System.IO.Ports;
+using System.Threading.Tasks;
+
+using Bespoke.Robotics.BrainStem.Exceptions;
+using Xunit;
+
+namespace Bespoke.Robotics.BrainStem.Tests
+{
+    public class LinkTests : ModuleTest
+    {
+        [Fact]
+        public void DebugReturnsTheModulesAnswer()
+        {
+            var request = Answer( 6, new byte[] { 2, 4, 23, 9, 8, 7 } );
+            Assert.Equal( new byte[] { 9, 8, 7 }, CommandManager.Debug( ADDRESS, new byte[] { 1, 2, 3 } ) );
+            Assert.Equal( new byte[] { 2, 4, 23, 1, 2, 3 }, request.Result );
+        }
+
+        [Fact]
+        public void WriteIicOutputSendsTheData()
+        {
+            CommandManager.WriteIicOutput( ADDRESS, new byte[] { 0x40, 5 } );
+            Expect( 2, 3, 2, 0x40, 5 );
+        }
+
+        [Fact]
+        public void TheModulesHeartbeatIsAnswered()
+        {
+            Send( 2, 2, 0, (byte)HeartbeatType.StemToHostUp );
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemUp );
+            Send( 2, 2, 0, (byte)HeartbeatType.SteamToHostDown );
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemDown );
+        }
+
+        [Fact]
+        public void StreamRaisesPacketAndHeartbeatEvents()
+        {
+            var packet = new TaskCompletionSource<Packet>();
+            var heartbeat = new TaskCompletionSource<HeartbeatEventsArgs>();
+            mStream.PacketReceived += ( sender, e ) => packet.TrySetResult( e.Packet );
+            mStream.HeartbeatReceived += ( sender, e ) => heartbeat.TrySetResult( e );
+
+            Send( 2, 3, 4, 0x81, 1 );
+            Send( 2, 2, 0, (byte)HeartbeatType.SteamToHostDown );
+
+            Assert.True( packet.Task.Wait( 2000 ) );
+            Assert.Equal( Packet.CommandCodeType.DeviceValue, packet.Task.Result.CommandCode );
+            Assert.Equal( Packet.DirectionType.StemToHost, packet.Task.Result.Direction );
+            Assert.Equal( new byte[] { 0x81, 1 }, packet.Task.Result.Data );
+            Assert.True( heartbeat.Task.Wait( 2000 ) );
+            Assert.Equal( HeartbeatType.SteamToHostDown, heartbeat.Task.Result.HeartbeatType );
+            Assert.Equal( 2, heartbeat.Task.Result.Packet.IicAddress );
+        }
+
+        [Theory]
+        [InlineData( new byte[] { 2, 3, 33, 1, 5 }, "Response ID did not match the requested ID." )]
+        [InlineData( new byte[] { 2, 2, 33, 0 }, "Invalid servo position response." )]
+        public void AnAnswerWithAnotherIdOrLengthIsRefused( byte[] answer, string message )
+        {
+            Answer( 4, answer );
+            var e = Assert.Throws<CommandException>( () => CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo0 ) );
+            Assert.Equal( message, e.Message );
+        }
+
+        [Fact]
+        public void NoAnswerGivesACommandExceptionAfterTheTimeout()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            var e = Assert.Throws<CommandException>( () => CommandManager.GetServoConfiguration( ADDRESS, ServoIdType.Servo0 ) );
+            Assert.True( watch.ElapsedMilliseconds >= REPLY_TIMEOUT );
+            Assert.Equal( Packet.CommandCodeType.ConfigureServo, e.CommandCode );
+            Assert.Null( e.MessagePacket );
+        }
+
+        [Theory]
+        [InlineData( MessageCodeType.CommandInvalid, true )]
+        [InlineData( MessageCodeType.PowerUpReset, false )]
+        public void OnlyAnErrorMessageWhileACommandWaitsIsCarriedByItsException( MessageCodeType code, bool carried )
+        {
+            Answer( 4, new byte[] { 2, 2, 128, (byte)code } );
+            var e = Assert.Throws<CommandException>( () => CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo0 ) );
+            Assert.Equal( carried, e.MessagePacket != null );
+            if( carried )
+            {
+                Assert.Equal( new byte[] { (byte)code }, e.MessagePacket.Data );
+            }
+        }
+
+        [Fact]
+        public void InitIsRefusedTwiceAndOnAClosedStream()
+        {
+            Assert.Throws<CommandManagerAlreadyInitializedException>( () => CommandManager.Init( mStream, REPLY_TIMEOUT ) );
+            CommandManager.Shutdown();
+            Assert.Throws<StreamClosedException>( () => CommandManager.Init( new Stream( "/tmp/none", 9600, Parity.None, 8, StopBits.One ), REPLY_TIMEOUT ) );
+        }
+
+        [Fact]
+        public void WritePacketIsRefusedOnAClosedStreamAndInTheWrongDirection()
+        {
+            Assert.Throws<PacketDirectionException>( () => mStream.WritePacket( new Packet( ADDRESS, Packet.CommandCodeType.Reset, Packet.DirectionType.StemToHost ) ) );
+            mStream.Close();
+            Assert.Throws<StreamClosedException>( () => mStream.WritePacket( new Packet( ADDRESS, Packet.CommandCodeType.Reset, Packet.DirectionType.HostToStem ) ) );
+            ExpectNothing();
+        }
+    }
+}
