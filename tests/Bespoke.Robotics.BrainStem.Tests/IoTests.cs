@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Diagnostics;
 
 using Xunit;
@@ -8,11 +9,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
     public class IoTests : ModuleTest
     {
         [Fact]
-        public void ReadA2DInputJoinsTheTwoValueBytes()
+        public async Task ReadA2DInputJoinsTheTwoValueBytes()
         {
             var request = Answer( 4, new byte[] { 2, 4, 4, 0x82, 0xAF, 0x01 } );
             Assert.Equal( 701, CommandManager.ReadA2DInput( ADDRESS, AnalogToDigitalIoPinType.Pin2, true, false ) );
-            Assert.Equal( new byte[] { 2, 2, 25, 0x82 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 25, 0x82 }, await request );
         }
 
         [Fact]
@@ -32,11 +33,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void ReadDigitalInputReturnsTheLevel()
+        public async Task ReadDigitalInputReturnsTheLevel()
         {
             var request = Answer( 4, new byte[] { 2, 3, 4, 0x83, 1 } );
             Assert.True( CommandManager.ReadDigitalInput( ADDRESS, DigitalIoPinType.Pin3, true, false ) );
-            Assert.Equal( new byte[] { 2, 2, 27, 0x83 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 27, 0x83 }, await request );
         }
 
         [Fact]
@@ -47,7 +48,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void ConfigureDigitalIoPinWritesAndGetDigitalIoPinConfigurationReadsTheFlags()
+        public async Task ConfigureDigitalIoPinWritesAndGetDigitalIoPinConfigurationReadsTheFlags()
         {
             CommandManager.ConfigureDigitalIoPin( ADDRESS, new DigitalIoPinConfiguration( DigitalIoPinType.Pin4,
                 DigitalIoDirectionType.Output, true, false, true, DigitalIoTimerModeType.Width ) );
@@ -55,7 +56,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
 
             var request = Answer( 4, new byte[] { 2, 3, 26, 4, 0x06 } );
             DigitalIoPinConfiguration configuration = CommandManager.GetDigitalIoPinConfiguration( ADDRESS, DigitalIoPinType.Pin4 );
-            Assert.Equal( new byte[] { 2, 2, 26, 4 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 26, 4 }, await request );
             Assert.Equal( DigitalIoDirectionType.Input, configuration.Direction );
             Assert.True( configuration.Enabled );
             Assert.True( configuration.Trigger );
@@ -71,11 +72,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void ReadDigitalIoTimerReturnsTheTimerAndItsTwoBytes()
+        public async Task ReadDigitalIoTimerReturnsTheTimerAndItsTwoBytes()
         {
             var request = Answer( 4, new byte[] { 2, 4, 4, 0x81, 0x12, 0x34 } );
             DigitalIoTime time = CommandManager.ReadDigitalIoTimer( ADDRESS, DigitalIoTimerId.One, true, false );
-            Assert.Equal( new byte[] { 2, 2, 29, 0x81 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 29, 0x81 }, await request );
             Assert.Equal( DigitalIoTimerId.One, time.DigitalIoTimerId );
             Assert.Equal( new byte[] { 0x12, 0x34 }, time.Time );
         }

@@ -11,11 +11,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
     public class LinkTests : ModuleTest
     {
         [Fact]
-        public void DebugReturnsTheModulesAnswer()
+        public async Task DebugReturnsTheModulesAnswer()
         {
             var request = Answer( 6, new byte[] { 2, 4, 23, 9, 8, 7 } );
             Assert.Equal( new byte[] { 9, 8, 7 }, CommandManager.Debug( ADDRESS, new byte[] { 1, 2, 3 } ) );
-            Assert.Equal( new byte[] { 2, 4, 23, 1, 2, 3 }, request.Result );
+            Assert.Equal( new byte[] { 2, 4, 23, 1, 2, 3 }, await request );
         }
 
         [Fact]
@@ -35,7 +35,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void StreamRaisesPacketAndHeartbeatEvents()
+        public async Task StreamRaisesPacketAndHeartbeatEvents()
         {
             var packet = new TaskCompletionSource<Packet>();
             var heartbeat = new TaskCompletionSource<HeartbeatEventsArgs>();
@@ -45,13 +45,13 @@ namespace Bespoke.Robotics.BrainStem.Tests
             Send( 2, 3, 4, 0x81, 1 );
             Send( 2, 2, 0, (byte)HeartbeatType.SteamToHostDown );
 
-            Assert.True( packet.Task.Wait( 2000 ) );
-            Assert.Equal( Packet.CommandCodeType.DeviceValue, packet.Task.Result.CommandCode );
-            Assert.Equal( Packet.DirectionType.StemToHost, packet.Task.Result.Direction );
-            Assert.Equal( new byte[] { 0x81, 1 }, packet.Task.Result.Data );
-            Assert.True( heartbeat.Task.Wait( 2000 ) );
-            Assert.Equal( HeartbeatType.SteamToHostDown, heartbeat.Task.Result.HeartbeatType );
-            Assert.Equal( 2, heartbeat.Task.Result.Packet.IicAddress );
+            Packet received = await packet.Task.WaitAsync( TimeSpan.FromSeconds( 2 ) );
+            Assert.Equal( Packet.CommandCodeType.DeviceValue, received.CommandCode );
+            Assert.Equal( Packet.DirectionType.StemToHost, received.Direction );
+            Assert.Equal( new byte[] { 0x81, 1 }, received.Data );
+            HeartbeatEventsArgs beat = await heartbeat.Task.WaitAsync( TimeSpan.FromSeconds( 2 ) );
+            Assert.Equal( HeartbeatType.SteamToHostDown, beat.HeartbeatType );
+            Assert.Equal( 2, beat.Packet.IicAddress );
         }
 
         [Theory]

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 using Xunit;
 
@@ -14,11 +15,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void GetServoPositionReturnsTheModulesAnswer()
+        public async Task GetServoPositionReturnsTheModulesAnswer()
         {
             var request = Answer( 4, new byte[] { 2, 3, 33, 1, 77 } );
             Assert.Equal( 77, CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo1 ) );
-            Assert.Equal( new byte[] { 2, 2, 33, 1 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 33, 1 }, await request );
         }
 
         [Fact]
@@ -50,21 +51,21 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void ConfigureServoWritesAndGetServoConfigurationReadsTheFlags()
+        public async Task ConfigureServoWritesAndGetServoConfigurationReadsTheFlags()
         {
             CommandManager.ConfigureServo( ADDRESS, new ServoConfiguration( ServoIdType.Servo1, true, true, 5 ) );
             Expect( 2, 3, 31, 1, 0xC5 );
 
             var request = Answer( 4, new byte[] { 2, 3, 31, 1, 0x87 } );
             ServoConfiguration configuration = CommandManager.GetServoConfiguration( ADDRESS, ServoIdType.Servo1 );
-            Assert.Equal( new byte[] { 2, 2, 31, 1 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 31, 1 }, await request );
             Assert.True( configuration.Enabled );
             Assert.False( configuration.Inverted );
             Assert.Equal( 7, configuration.Speed );
         }
 
         [Fact]
-        public void ConfigureServoMotionWritesAndGetServoMotionReadsZeroAndResolution()
+        public async Task ConfigureServoMotionWritesAndGetServoMotionReadsZeroAndResolution()
         {
             CommandManager.ConfigureServoMotion( ADDRESS, ServoIdType.Servo0, 0x46, 1 );
             Expect( 2, 4, 32, 0, 0x46, 1 );
@@ -72,7 +73,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
             var request = Answer( 4, new byte[] { 2, 4, 32, 0, 5, 6 } );
             byte zero, resolution;
             CommandManager.GetServoMotion( ADDRESS, ServoIdType.Servo0, out zero, out resolution );
-            Assert.Equal( new byte[] { 2, 2, 32, 0 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 32, 0 }, await request );
             Assert.Equal( 5, zero );
             Assert.Equal( 6, resolution );
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 using Xunit;
 
@@ -7,11 +8,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
     public class SystemParameterTests : ModuleTest
     {
         [Fact]
-        public void GetSystemParameterReturnsTheValueAsHexPairs()
+        public async Task GetSystemParameterReturnsTheValueAsHexPairs()
         {
             var request = Answer( 4, new byte[] { 2, 4, 130, 11, 0x01, 0xAB } );
             Assert.Equal( "01-AB", CommandManager.GetSystemParameter( ADDRESS, SystemParameterType.FirstTwoSnBytes ) );
-            Assert.Equal( new byte[] { 2, 2, 17, 11 }, request.Result );
+            Assert.Equal( new byte[] { 2, 2, 17, 11 }, await request );
         }
 
         [Fact]
