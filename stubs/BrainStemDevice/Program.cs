@@ -7,8 +7,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 
-using Bespoke.Robotics.BrainStem;
-
 namespace Bespoke.Robotics.BrainStem.Stubs
 {
     public static class Program
@@ -23,13 +21,13 @@ namespace Bespoke.Robotics.BrainStem.Stubs
         private static byte[] mServoPosition = new byte[ 4 ];
         private static byte[] mServoFlags = new byte[ 4 ];
         private static byte[] mServoZero = new byte[ 4 ];
-        private static byte[] mServoResolution = new byte[ 4 ];
+        private static byte[] mServoResolution = { 0x10, 0x10, 0x10, 0x10 };
         private static byte[][] mSavedServo;
         private static byte[] mPinFlags = new byte[ 5 ];
         private static byte[] mPinLevel = new byte[ 5 ];
         private static int[] mA2d = new int[ 5 ];
         private static int[] mTimers = new int[ 4 ];
-        private static int[] mParameters = { 2, 2, 1, 1, 2, 0, 0, 0, 1, 1, 1, 0x0102, 0x0304, 4, 1024, 0xFF, 0xFF, 0xFF, 0xFF, 0, 0, 10 };
+        private static int[] mParameters = { 2, 2, 1, 1, 2, 0, 0, 0, 1, 1, 1, 0x0102, 0x0304, 4, 64, 0xFF, 0xFF, 0xFF, 0xFF, 0, 0, 10 };
         private static int[] mSavedParameters = (int[])mParameters.Clone();
 
         /// <summary>
@@ -43,10 +41,6 @@ namespace Bespoke.Robotics.BrainStem.Stubs
                 Array.Copy( values, args[ i ] == "--a2d" ? mA2d : mTimers, values.Length );
             }
 
-            for( int i = 0; i < 4; i++ )
-            {
-                mServoResolution[ i ] = 0x10;
-            }
             SaveServos();
             PowerUp();
 
@@ -158,7 +152,7 @@ namespace Bespoke.Robotics.BrainStem.Stubs
                     return Set( data, mPinLevel );
 
                 case Packet.CommandCodeType.ConfigureDigitalIo:
-                    return ( data.Length == 1 ) ? Get( command, data, mPinFlags ) : Set( data, mPinFlags );
+                    return ( n == 1 ) ? Get( command, data, mPinFlags ) : Set( data, mPinFlags );
 
                 case Packet.CommandCodeType.ResetDigitalIo:
                     if( n != 1 || id >= mPinFlags.Length ) break;
@@ -167,13 +161,13 @@ namespace Bespoke.Robotics.BrainStem.Stubs
                     return null;
 
                 case Packet.CommandCodeType.ConfigureServo:
-                    return ( data.Length == 1 ) ? Get( command, data, mServoFlags ) : Set( data, mServoFlags );
+                    return ( n == 1 ) ? Get( command, data, mServoFlags ) : Set( data, mServoFlags );
 
                 case Packet.CommandCodeType.ConfigureServoMotion:
-                    return ( data.Length == 1 ) ? Get( command, data, mServoZero, mServoResolution ) : Set( data, mServoZero, mServoResolution );
+                    return ( n == 1 ) ? Get( command, data, mServoZero, mServoResolution ) : Set( data, mServoZero, mServoResolution );
 
                 case Packet.CommandCodeType.PositionServoAbsolute:
-                    return ( data.Length == 1 ) ? Get( command, data, mServoPosition ) : Set( data, mServoPosition );
+                    return ( n == 1 ) ? Get( command, data, mServoPosition ) : Set( data, mServoPosition );
 
                 case Packet.CommandCodeType.PositionServoRelative:
                     if( n != 3 || id >= mServoPosition.Length ) break;

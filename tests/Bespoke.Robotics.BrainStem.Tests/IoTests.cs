@@ -24,12 +24,14 @@ namespace Bespoke.Robotics.BrainStem.Tests
         }
 
         [Fact]
-        public void ReadA2DInputWaitsForNothingWithoutTheHostFlag()
+        public void ReadsWaitForNothingWithoutTheHostFlag()
         {
             Stopwatch watch = Stopwatch.StartNew();
             Assert.Equal( 0, CommandManager.ReadA2DInput( ADDRESS, AnalogToDigitalIoPinType.Pin1, false, true ) );
+            Assert.False( CommandManager.ReadDigitalInput( ADDRESS, DigitalIoPinType.Pin2, false, true ) );
+            Assert.Null( CommandManager.ReadDigitalIoTimer( ADDRESS, DigitalIoTimerId.Three, false, true ) );
             Assert.True( watch.ElapsedMilliseconds < REPLY_TIMEOUT );
-            Expect( 2, 2, 25, 0x41 );
+            Expect( 2, 2, 25, 0x41, 2, 2, 27, 0x42, 2, 2, 29, 0x43 );
         }
 
         [Fact]

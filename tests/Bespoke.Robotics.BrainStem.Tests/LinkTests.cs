@@ -86,6 +86,10 @@ namespace Bespoke.Robotics.BrainStem.Tests
             {
                 Assert.Equal( new byte[] { (byte)code }, e.MessagePacket.Data );
             }
+
+            // The message went with the command that it failed: the next command is not refused.
+            CommandManager.StopServo( ADDRESS, ServoIdType.Servo0 );
+            Expect( 2, 2, 36, 0 );
         }
 
         [Fact]

@@ -56,12 +56,18 @@ namespace Bespoke.Robotics.BrainStem.Tests
 
         public void Dispose()
         {
-            CommandManager.Shutdown();
-            mStream.Close();
-            mStream.Dispose();
-            mModule.Close();
-            mSocat.Kill();
-            mSocat.WaitForExit();
+            try
+            {
+                CommandManager.Shutdown();
+                mStream.Close();
+                mStream.Dispose();
+                mModule.Close();
+            }
+            finally
+            {
+                mSocat.Kill();
+                mSocat.WaitForExit();
+            }
         }
 
         /// <summary>

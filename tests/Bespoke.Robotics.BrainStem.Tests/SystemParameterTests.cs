@@ -15,11 +15,20 @@ namespace Bespoke.Robotics.BrainStem.Tests
             Assert.Equal( new byte[] { 2, 2, 17, 11 }, await request );
         }
 
-        [Fact]
-        public void SetSystemParameterSendsIdAndValue()
+        [Theory]
+        [InlineData( SystemParameterType.ModuleIicAddress, (byte)4, 4 )]
+        [InlineData( SystemParameterType.HearbeatRate, (byte)5, 5 )]
+        [InlineData( SystemParameterType.IicBaudRate, IicBaudRateType.Mbps_1, 2 )]
+        [InlineData( SystemParameterType.SerialBaudRate, SerialBaudRateType.bps_31250, 7 )]
+        [InlineData( SystemParameterType.HeartbeatMode, HeartbeatModeType.Internal, 1 )]
+        [InlineData( SystemParameterType.BootReflexFlag, BootReflexFlagType.Reflex_127, 1 )]
+        [InlineData( SystemParameterType.LinkDownReflexFlag, LinkDownReflexFlagType.Reflex_126, 1 )]
+        [InlineData( SystemParameterType.QuietModeFlag, true, 1 )]
+        [InlineData( SystemParameterType.SerialRelayFlag, false, 0 )]
+        public void SetSystemParameterSendsIdAndValueByte( SystemParameterType parameter, object value, byte sent )
         {
-            CommandManager.SetSystemParameter( ADDRESS, SystemParameterType.HeartbeatMode, HeartbeatModeType.Internal );
-            Expect( 2, 3, 18, 5, 1 );
+            CommandManager.SetSystemParameter( ADDRESS, parameter, value );
+            Expect( 2, 3, 18, (byte)parameter, sent );
         }
 
         [Fact]
@@ -27,17 +36,6 @@ namespace Bespoke.Robotics.BrainStem.Tests
         {
             CommandManager.SaveSystemParameters( ADDRESS );
             Expect( 2, 1, 19 );
-        }
-
-        [Fact]
-        public void SetSystemParameterSendsAnEvenAddressAndFlagsAsOneOrZero()
-        {
-            CommandManager.SetSystemParameter( ADDRESS, SystemParameterType.ModuleIicAddress, (byte)4 );
-            Expect( 2, 3, 18, 0, 4 );
-            CommandManager.SetSystemParameter( ADDRESS, SystemParameterType.QuietModeFlag, true );
-            Expect( 2, 3, 18, 20, 1 );
-            CommandManager.SetSystemParameter( ADDRESS, SystemParameterType.SerialRelayFlag, false );
-            Expect( 2, 3, 18, 19, 0 );
         }
 
         [Fact]
