@@ -3,6 +3,7 @@
 // line, computing every answer from the state that it holds. stubs/start-device gives it one end
 // of a pseudo-terminal pair and the programs the other.
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -15,6 +16,7 @@ namespace Bespoke.Robotics.BrainStem.Stubs
         private const int DEVICE_ID_MASK = 0x3F;
 
         private static SerialPort mPort;
+        private static string mHostPort;
         private static readonly object mWriteLock = new object();
         private static Timer mHeartbeatTimer;
 
@@ -31,11 +33,12 @@ namespace Bespoke.Robotics.BrainStem.Stubs
         private static int[] mSavedParameters = (int[])mParameters.Clone();
 
         /// <summary>
-        /// Usage: BrainStemDevice port [--a2d v0,v1,...] [--timers t1,t2,...]
+        /// Usage: BrainStemDevice port hostPort [--a2d v0,v1,...] [--timers t1,t2,...]
         /// </summary>
         public static void Main( string[] args )
         {
-            for( int i = 1; i + 1 < args.Length; i += 2 )
+            mHostPort = args[ 1 ];
+            for( int i = 2; i + 1 < args.Length; i += 2 )
             {
                 int[] values = args[ i + 1 ].Split( ',' ).Select( int.Parse ).ToArray();
                 Array.Copy( values, args[ i ] == "--a2d" ? mA2d : mTimers, values.Length );
@@ -48,7 +51,13 @@ namespace Bespoke.Robotics.BrainStem.Stubs
             mPort.Open();
             Console.WriteLine( "BrainStem stand-in on {0}, module address {1}", args[ 0 ], mParameters[ 0 ] );
 
-            mHeartbeatTimer = new Timer( delegate { Send( Packet.CommandCodeType.HeartBeat, (byte)HeartbeatType.StemToHostUp ); }, null, 1000, 1000 );
+            mHeartbeatTimer = new Timer( delegate
+            {
+                if( HostIsListening() )
+                {
+                    Send( Packet.CommandCodeType.HeartBeat, (byte)HeartbeatType.StemToHostUp );
+                }
+            }, null, 1000, 1000 );
 
             while( true )
             {
@@ -214,6 +223,33 @@ namespace Bespoke.Robotics.BrainStem.Stubs
                 values[ i ][ data[ 0 ] ] = data[ i + 1 ];
             }
             return null;
+        }
+
+        /// <summary>
+        /// True while a program other than socat holds the host's end open. A serial line loses
+        /// what is sent while nobody listens, where the pseudo-terminal keeps it for the next
+        /// program; and Stream reads one packet for each DataReceived event, so heartbeats kept
+        /// from before it opened would stand before every answer.
+        /// </summary>
+        private static bool HostIsListening()
+        {
+            string terminal = File.ResolveLinkTarget( mHostPort, true ).FullName;
+            foreach( string process in Directory.GetDirectories( "/proc" ) )
+            {
+                try
+                {
+                    if( File.ReadAllText( process + "/comm" ).Trim() != "socat" &&
+                        Directory.GetFiles( process + "/fd" ).Any( fd => File.ResolveLinkTarget( fd, false )?.FullName == terminal ) )
+                    {
+                        return true;
+                    }
+                }
+                catch( Exception )
+                {
+                    // Not a process, gone already, or not ours to read.
+                }
+            }
+            return false;
         }
 
         private static void SaveServos()
