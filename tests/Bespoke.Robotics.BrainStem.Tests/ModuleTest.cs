@@ -23,6 +23,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
 
         private static int sLineCount;
 
+        private string mLink;
         private Process mSocat;
         private SerialPort mModule;
         protected Stream mStream;
@@ -39,7 +40,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
 
         protected ModuleTest()
         {
-            string link = string.Format( "/tmp/brainstem-test-{0}-{1}", Environment.ProcessId, Interlocked.Increment( ref sLineCount ) );
+            string link = mLink = string.Format( "/tmp/brainstem-test-{0}-{1}", Environment.ProcessId, Interlocked.Increment( ref sLineCount ) );
             mSocat = Process.Start( "socat", string.Format( "pty,raw,echo=0,link={0}-host pty,raw,echo=0,link={0}-module", link ) );
             for( int wait = 0; !( File.Exists( link + "-host" ) && File.Exists( link + "-module" ) ); wait += 10 )
             {
@@ -65,8 +66,11 @@ namespace Bespoke.Robotics.BrainStem.Tests
             }
             finally
             {
+                // Killed, socat leaves its links behind.
                 mSocat.Kill();
                 mSocat.WaitForExit();
+                File.Delete( mLink + "-host" );
+                File.Delete( mLink + "-module" );
             }
         }
 
