@@ -40,17 +40,17 @@ namespace Bespoke.Robotics.BrainStem.Tests
 
         protected ModuleTest()
         {
-            string link = mLink = string.Format( "/tmp/brainstem-test-{0}-{1}", Environment.ProcessId, Interlocked.Increment( ref sLineCount ) );
-            mSocat = Process.Start( "socat", string.Format( "pty,raw,echo=0,link={0}-host pty,raw,echo=0,link={0}-module", link ) );
-            for( int wait = 0; !( File.Exists( link + "-host" ) && File.Exists( link + "-module" ) ); wait += 10 )
+            mLink = string.Format( "/tmp/brainstem-test-{0}-{1}", Environment.ProcessId, Interlocked.Increment( ref sLineCount ) );
+            mSocat = Process.Start( "socat", string.Format( "pty,raw,echo=0,link={0}-host pty,raw,echo=0,link={0}-module", mLink ) );
+            for( int wait = 0; !( File.Exists( mLink + "-host" ) && File.Exists( mLink + "-module" ) ); wait += 10 )
             {
                 Assert.True( wait < 5000, "socat made no pseudo-terminals" );
                 Thread.Sleep( 10 );
             }
-            mModule = new SerialPort( link + "-module", 9600, Parity.None, 8, StopBits.One );
+            mModule = new SerialPort( mLink + "-module", 9600, Parity.None, 8, StopBits.One );
             mModule.ReadTimeout = 2000;
             mModule.Open();
-            mStream = new Stream( link + "-host", 9600, Parity.None, 8, StopBits.One );
+            mStream = new Stream( mLink + "-host", 9600, Parity.None, 8, StopBits.One );
             mStream.Open();
             CommandManager.Init( mStream, REPLY_TIMEOUT );
         }
