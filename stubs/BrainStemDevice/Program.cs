@@ -12,7 +12,6 @@ namespace Bespoke.Robotics.BrainStem.Stubs
 {
     public static class Program
     {
-        private const int HOST_FLAG = 0x80;
         private const int DEVICE_ID_MASK = 0x3F;
 
         private static SerialPort mPort;
@@ -20,13 +19,13 @@ namespace Bespoke.Robotics.BrainStem.Stubs
         private static readonly object mWriteLock = new object();
         private static Timer mHeartbeatTimer;
 
-        private static byte[] mServoPosition = new byte[ 4 ];
+        private static byte[] mServoPosition;
         private static byte[] mServoFlags = new byte[ 4 ];
         private static byte[] mServoZero = new byte[ 4 ];
         private static byte[] mServoResolution = { 0x10, 0x10, 0x10, 0x10 };
         private static byte[][] mSavedServo;
-        private static byte[] mPinFlags = new byte[ 5 ];
-        private static byte[] mPinLevel = new byte[ 5 ];
+        private static byte[] mPinFlags;
+        private static byte[] mPinLevel;
         private static int[] mA2d = new int[ 5 ];
         private static int[] mTimers = new int[ 4 ];
         private static int[] mParameters = { 2, 2, 1, 1, 2, 0, 0, 0, 1, 1, 1, 0x0102, 0x0304, 4, 64, 0xFF, 0xFF, 0xFF, 0xFF, 0, 0, 10 };
@@ -92,7 +91,7 @@ namespace Bespoke.Robotics.BrainStem.Stubs
             int n = data.Length;
             int id = ( n > 0 ) ? data[ 0 ] : -1;
             int device = id & DEVICE_ID_MASK;
-            bool toHost = ( id & HOST_FLAG ) != 0;
+            bool toHost = ( id & (int)DeviceValueFlags.Host ) != 0;
 
             switch( command )
             {
