@@ -306,10 +306,10 @@ namespace Bespoke.Robotics.BrainStem
                 // The reply must hold exactly the servo id, the position zero and the resolution,
                 // in that order.
                 if (replyPacket.Data == null || replyPacket.Data.Length != 3)
-                    throw new CommandException(Packet.CommandCodeType.ConfigureServo, "Invalid servo motion response.");
+                    throw new CommandException(Packet.CommandCodeType.ConfigureServoMotion, "Invalid servo motion response.");
                 ServoIdType id = (ServoIdType)replyPacket.Data[0];
                 if (id != servoId)
-                    throw new CommandException(Packet.CommandCodeType.ConfigureServo, "Response ID did not match the requested ID.");
+                    throw new CommandException(Packet.CommandCodeType.ConfigureServoMotion, "Response ID did not match the requested ID.");
                 positionZero = replyPacket.Data[1];
                 positionResolution = replyPacket.Data[2];
             }
@@ -474,7 +474,7 @@ namespace Bespoke.Robotics.BrainStem
                     Instance.ParseDeviceInputCode(replyPacket.Data[0], out deviceId, out replyToHost, out replyToReflex);
                     AnalogToDigitalIoPinType inputPin = (AnalogToDigitalIoPinType)deviceId;
                     if (inputPin != a2dIoPin)
-                        throw new CommandException(Packet.CommandCodeType.DigitalIo, "Response ID did not match the requested ID.");
+                        throw new CommandException(Packet.CommandCodeType.ReadA2D, "Response ID did not match the requested ID.");
                     // The first data byte holds the high eight bits and the second is added as the
                     // low part, so 0xFF and 0x03 give 1020 + 3 = 1023; a second byte above 3 can
                     // push the sum past 1023 (255 << 2 + 10 = 1030), which the next check clamps
@@ -817,6 +817,14 @@ namespace Bespoke.Robotics.BrainStem
         /// </summary>
         public static void Shutdown()
         {
+            // The handlers leave the stream first, so that a heartbeat after Shutdown is not
+            // answered through the fresh manager's unset stream, and a second Init subscribes
+            // them once.
+            if (Instance.mStream != null)
+            {
+                Instance.mStream.HeartbeatReceived -= new HeartbeatReceivedEventHandler(mStream_HeartbeatReceived);
+                Instance.mStream.PacketReceived -= new PacketReceivedEventHandler(mStream_PacketReceived);
+            }
             // After the field is cleared, the Instance getter builds a fresh manager with empty
             // queues and no stream, so the flag reset below applies to that new instance.
             sInstance = null;

@@ -126,52 +126,75 @@ namespace Bespoke.Robotics.BrainStem
 		/// </summary>
 		private void mSerialPort_DataReceived( object sender, SerialDataReceivedEventArgs e )
 		{
-			Packet packet = null;
-
-			// Read the I2C address and the length.
-            byte stemAddress = (byte)mSerialPort.ReadByte();
-            // The length byte counts the command code, so a length of 1 means no payload and
-            // dataBytes stays null.
-            int bytesToRead = ReadByte() - 1; // Include the command code.
-			Packet.CommandCodeType commandCode = ( Packet.CommandCodeType )ReadByte();
-			
-			// Read the data payload if available
-            byte[] dataBytes = null;
-            if( bytesToRead > 0 )
-            {
-                dataBytes = ReadBytes( bytesToRead );
-            } // if
-
-			// See what we are dealing with.
-			switch( commandCode )
+			// One event can signal several packets, so packets are read until no byte is left.
+			while( mSerialPort.IsOpen && mSerialPort.BytesToRead > 0 )
 			{
-				// Get the heart beat data so we know that we are communicating.
-				case Packet.CommandCodeType.HeartBeat :
+				try
 				{
-					// A heartbeat with no payload raises no event at all, since its type comes
-					// from the first data byte.
-					if( dataBytes != null )
+					Packet packet = null;
+
+					// Read the I2C address and the length.
+		            byte stemAddress = (byte)mSerialPort.ReadByte();
+		            // The length byte counts the command code, so a length of 1 means no payload and
+		            // dataBytes stays null.
+		            int bytesToRead = ReadByte() - 1; // Include the command code.
+					Packet.CommandCodeType commandCode = ( Packet.CommandCodeType )ReadByte();
+			
+					// Read the data payload if available
+		            byte[] dataBytes = null;
+		            if( bytesToRead > 0 )
+		            {
+		                dataBytes = ReadBytes( bytesToRead );
+		            } // if
+
+					// See what we are dealing with.
+					switch( commandCode )
 					{
-						packet = new Packet( stemAddress, 
-						                     Packet.CommandCodeType.HeartBeat, 
-						                     Packet.DirectionType.StemToHost, 
-						                     dataBytes );
+						// Get the heart beat data so we know that we are communicating.
+						case Packet.CommandCodeType.HeartBeat :
+						{
+							// A heartbeat with no payload raises no event at all, since its type comes
+							// from the first data byte.
+							if( dataBytes != null )
+							{
+								packet = new Packet( stemAddress, 
+								                     Packet.CommandCodeType.HeartBeat, 
+								                     Packet.DirectionType.StemToHost, 
+								                     dataBytes );
 
-						OnHeartbeatReceived( new HeartbeatEventsArgs( packet, ( HeartbeatType )dataBytes[ 0 ] ) );
-					} // if
-					break;
-				} // HeartBeat
-				default :
+								OnHeartbeatReceived( new HeartbeatEventsArgs( packet, ( HeartbeatType )dataBytes[ 0 ] ) );
+							} // if
+							break;
+						} // HeartBeat
+						default :
+						{
+							packet = new Packet( stemAddress, 
+								                 commandCode, 
+		                                         Packet.DirectionType.StemToHost, 
+		                                         dataBytes );
+
+							OnPacketReceived( new PacketEventsArgs( packet ) );
+							break;
+						} // default
+					} // switch
+				} // try
+				catch( CommandReadTimeoutException )
 				{
-					packet = new Packet( stemAddress, 
-						                 commandCode, 
-                                         Packet.DirectionType.StemToHost, 
-                                         dataBytes );
-
-					OnPacketReceived( new PacketEventsArgs( packet ) );
-					break;
-				} // default
-			} // switch
+					// The rest of the packet did not arrive in time: what came of it is dropped, so that
+					// the next packet is read from its start. Thrown on, the exception would end the
+					// process, as nothing on the port's thread catches it.
+					mSerialPort.DiscardInBuffer();
+				} // catch
+				catch( CommandException )
+				{
+					// A command that a handler sends, such as the heartbeat's reply, has no caller on this
+					// thread to take its failure either; the packets after it are still read.
+				} // catch
+				catch( InvalidOperationException )
+				{
+					// The port was closed while the packet was read, so nothing is left to read.
+				} // catch
+			} // while
 		} // mSerialPort_DataReceived
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO.Ports;
+using System.Threading;
 using System.Threading.Tasks;
 
 using Bespoke.Robotics.BrainStem.Exceptions;
@@ -52,6 +53,51 @@ namespace Bespoke.Robotics.BrainStem.Tests
             HeartbeatEventsArgs beat = await heartbeat.Task.WaitAsync( TimeSpan.FromSeconds( 2 ) );
             Assert.Equal( HeartbeatType.SteamToHostDown, beat.HeartbeatType );
             Assert.Equal( 2, beat.Packet.IicAddress );
+        }
+
+        [Fact]
+        public async Task PacketsThatArriveTogetherAreAllRead()
+        {
+            // A heartbeat and the answer in one write: the answer must not wait for more bytes.
+            var request = Answer( 4, new byte[] { 2, 2, 0, (byte)HeartbeatType.StemToHostUp, 2, 3, 33, 1, 77 } );
+            Assert.Equal( 77, CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo1 ) );
+            await request;
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemUp );
+        }
+
+        [Fact]
+        public void AFailureOnThePortsThreadDropsOnlyItsPacket()
+        {
+            // A packet cut short times out on the port's thread, then the module goes on.
+            Send( 2, 5, 33, 1 );
+            Thread.Sleep( 700 );
+            Answer( 4, new byte[] { 2, 3, 33, 0, 9 } );
+            Assert.Equal( 9, CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo0 ) );
+
+            // An error message outside a command makes the heartbeat's handler throw there.
+            Send( 2, 2, 128, (byte)MessageCodeType.CommandInvalid );
+            Send( 2, 2, 0, (byte)HeartbeatType.StemToHostUp );
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemUp );
+            Send( 2, 2, 0, (byte)HeartbeatType.StemToHostUp );
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemUp );
+
+            // The program closes the stream while a packet is half read.
+            Send( 2, 5, 33, 1 );
+            mStream.Close();
+            Thread.Sleep( 50 );
+        }
+
+        [Fact]
+        public void ShutdownLeavesTheStreamAndInitAgainAnswersOnce()
+        {
+            CommandManager.Shutdown();
+            Send( 2, 2, 0, (byte)HeartbeatType.StemToHostUp );
+            ExpectNothing();
+
+            CommandManager.Init( mStream, REPLY_TIMEOUT );
+            Send( 2, 2, 0, (byte)HeartbeatType.StemToHostUp );
+            Expect( 2, 2, 0, (byte)HeartbeatType.HostToStemUp );
+            ExpectNothing();
         }
 
         [Theory]

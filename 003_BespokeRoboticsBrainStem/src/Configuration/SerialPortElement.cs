@@ -95,9 +95,8 @@ namespace Bespoke.Robotics.BrainStem.Configuration
 				mParity = (Parity)Enum.Parse(typeof(Parity), configNode.Attributes[PARITY_ATTRIBUTE].Value.Trim());
 				mStopBits = (StopBits)Enum.Parse(typeof(StopBits), configNode.Attributes[STOPBITS_ATTRIBUTE].Value.Trim());
 				mReadTimeout = configNode.Attributes[READTIMEOUT_ATTRIBUTE].Value.Trim();
-				// Only rejects the element when both port and readTimeout are empty; one empty
-				// value alone is accepted.
-				if ((mPort == string.Empty) && (mReadTimeout == String.Empty)) 
+				// Rejects the element when either port or readTimeout is empty.
+				if ((mPort == string.Empty) || (mReadTimeout == String.Empty)) 
 					throw new Exception("Malformed serialPort element.");
 			}
 			catch(Exception ex)
