@@ -127,6 +127,11 @@ namespace Bespoke.Robotics.BrainStem.Example
             {
                 components.Dispose();
             }
+            // Closes the serial port that the constructor opened.
+            if (disposing && (mStream != null))
+            {
+                mStream.Dispose();
+            }
             base.Dispose(disposing);
         }
 
