@@ -409,9 +409,12 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
             ServoIdType servo = (ServoIdType)Enum.Parse( typeof( ServoIdType ),
                 button.Tag as string );
 
-            ConfigServoForm configServoForm = new ConfigServoForm( mModuleAddress, servo );
-            // ShowDialog blocks until the configuration form is closed.
-            configServoForm.ShowDialog();
+            // ShowDialog blocks until the configuration form is closed, which hides the form
+            // without disposing of it, so the using block does.
+            using ( ConfigServoForm configServoForm = new ConfigServoForm( mModuleAddress, servo ) )
+            {
+                configServoForm.ShowDialog();
+            }
         }
 
         private void commitServoSettingsButton_Click( object sender, EventArgs e )
