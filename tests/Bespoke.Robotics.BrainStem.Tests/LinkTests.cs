@@ -70,7 +70,7 @@ namespace Bespoke.Robotics.BrainStem.Tests
         {
             // A packet cut short times out on the port's thread, then the module goes on.
             Send( 2, 5, 33, 1 );
-            Thread.Sleep( 700 );
+            Thread.Sleep( 1000 );
             Answer( 4, new byte[] { 2, 3, 33, 0, 9 } );
             Assert.Equal( 9, CommandManager.GetServoPosition( ADDRESS, ServoIdType.Servo0 ) );
 
