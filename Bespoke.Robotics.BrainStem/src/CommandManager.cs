@@ -448,9 +448,9 @@ namespace Bespoke.Robotics.BrainStem
                 int value = 0;
                 byte deviceCode = (byte)a2dIoPin;
                 if (sendReplyToHost)
-                    deviceCode |= 0x80;
+                    deviceCode |= (byte)DeviceValueFlags.Host;
                 if (sendReplyToReflex)
-                    deviceCode |= 0x40;
+                    deviceCode |= (byte)DeviceValueFlags.Reflex;
                 byte[] data = { deviceCode };
                 Packet commandPacket = new Packet(iicAddress, Packet.CommandCodeType.ReadA2D, Packet.DirectionType.HostToStem, data);
                 Instance.mStream.WritePacket(commandPacket);
@@ -519,9 +519,9 @@ namespace Bespoke.Robotics.BrainStem
                 bool value = false;
                 byte deviceCode = (byte)digitalIoPin;
                 if (sendReplyToHost)
-                    deviceCode |= 0x80;
+                    deviceCode |= (byte)DeviceValueFlags.Host;
                 if (sendReplyToReflex)
-                    deviceCode |= 0x40;
+                    deviceCode |= (byte)DeviceValueFlags.Reflex;
                 byte[] data = { deviceCode };
                 Packet commandPacket = new Packet(iicAddress, Packet.CommandCodeType.DigitalIo, Packet.DirectionType.HostToStem, data);
                 Instance.mStream.WritePacket(commandPacket);
@@ -578,9 +578,9 @@ namespace Bespoke.Robotics.BrainStem
                 DigitalIoTime time = null;
                 byte deviceCode = (byte)digitalIoTimerId;
                 if (sendReplyToHost)
-                    deviceCode |= 0x80;
+                    deviceCode |= (byte)DeviceValueFlags.Host;
                 if (sendReplyToReflex)
-                    deviceCode |= 0x40;
+                    deviceCode |= (byte)DeviceValueFlags.Reflex;
                 byte[] data = { deviceCode };
                 Packet commandPacket = new Packet(iicAddress, Packet.CommandCodeType.ReadDigitalIoTimer, Packet.DirectionType.HostToStem, data);
                 Instance.mStream.WritePacket(commandPacket);
@@ -1077,8 +1077,8 @@ namespace Bespoke.Robotics.BrainStem
             // flag, bit 6 the reflex flag, and the low six bits are the device identifier, so 0xC5
             // parses to device 5 with both flags set.
             const byte DEVICE_ID_MASK = 0x3F;
-            sendReplyToHost = ((deviceInputCode & 0x80) != 0);
-            sendReplyToReflex = ((deviceInputCode & 0x40) != 0);
+            sendReplyToHost = ((deviceInputCode & (int)DeviceValueFlags.Host) != 0);
+            sendReplyToReflex = ((deviceInputCode & (int)DeviceValueFlags.Reflex) != 0);
             deviceId = (byte)(deviceInputCode & DEVICE_ID_MASK);
         }
     }

@@ -87,7 +87,7 @@ namespace Bespoke.Robotics.BrainStem
 			mInverted = IsFlagOn(configurationFlags, ServoConfigurationFlags.Inverted);
 			// The low nibble carries the speed, so flags 0xC5 give speed 5, enabled and inverted;
 			// no range check is needed since the mask keeps it within 0-15.
-			mSpeed = (byte)((byte)configurationFlags & (byte)0x0F);
+			mSpeed = (byte)((byte)configurationFlags & 0x0F);
 		}
 
 		/// <summary>
@@ -98,10 +98,10 @@ namespace Bespoke.Robotics.BrainStem
 			byte dataByte = mSpeed;
 
 			if (mEnabled == true)
-				dataByte |= (byte)0x80;
+				dataByte |= (byte)ServoConfigurationFlags.Enabled;
 
 			if (mInverted == true)
-				dataByte |= (byte)0x40;
+				dataByte |= (byte)ServoConfigurationFlags.Inverted;
 
 			return dataByte;
 		}
