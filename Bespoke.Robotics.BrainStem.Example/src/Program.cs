@@ -17,16 +17,14 @@ namespace Bespoke.Robotics.BrainStem.Example
             // reported, and the program still waits for a key.
             try
             {
-                // The configured address is narrowed to one byte, so a value above 255 keeps only
-                // its low byte.
-                mModuleAddress = (byte)Configuration.Configuration.BrainStem.ModuleAddress;
+                mModuleAddress = Configuration.Configuration.BrainStem.ModuleAddress;
             
                 mStream = new Stream();
                 mStream.Open();
 
                 // Must run after the stream is open and before any command; the configured reply
                 // timeout bounds how long each command waits for the module.
-                CommandManager.Init( mStream, (int)Configuration.Configuration.BrainStem.CommandReplyTimeout );
+                CommandManager.Init( mStream, Configuration.Configuration.BrainStem.CommandReplyTimeout );
                 
                 // Example: Software Reset        
                 CommandManager.SoftwareReset( mModuleAddress );
@@ -40,9 +38,9 @@ namespace Bespoke.Robotics.BrainStem.Example
                 Console.WriteLine( "Servo Position: {0}", position );
 
                 // Example: Get A2D value
-                bool fastSetup = true;
-                bool fastRead  = false;                   
-                int analogValue = CommandManager.ReadA2DInput( mModuleAddress, AnalogToDigitalIoPinType.Pin0, fastSetup, fastRead );               
+                bool sendReplyToHost = true;
+                bool sendReplyToReflex = false;
+                int analogValue = CommandManager.ReadA2DInput( mModuleAddress, AnalogToDigitalIoPinType.Pin0, sendReplyToHost, sendReplyToReflex );
                 Console.WriteLine( "Analog Value: {0} ", analogValue ); 
             }
             catch( Exception e )
