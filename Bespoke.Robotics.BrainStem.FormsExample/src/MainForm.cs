@@ -37,15 +37,15 @@ namespace Bespoke.Robotics.BrainStem.Example
                 // wait until module has restarted
                 Thread.Sleep(1000);
 
-                // retrieve servo 1 position
+                // retrieve servo 0 position
                 byte servoPosition = CommandManager.GetServoPosition(mModuleAddress, ServoIdType.Servo0);
                 // SetOutputText is called on the UI thread here, so the text is appended directly
                 // before the form is shown.
                 SetOutputText("Servo Position: " + servoPosition + Environment.NewLine);
 
                 // retrieve analog pin 0 value
-                int anologValue = CommandManager.ReadA2DInput(this.mModuleAddress, AnalogToDigitalIoPinType.Pin0, true, false);
-                SetOutputText("Analog Value: " + anologValue + Environment.NewLine);
+                int analogValue = CommandManager.ReadA2DInput(this.mModuleAddress, AnalogToDigitalIoPinType.Pin0, true, false);
+                SetOutputText("Analog Value: " + analogValue + Environment.NewLine);
             }
             catch(Exception ex)
             {
@@ -93,14 +93,14 @@ namespace Bespoke.Robotics.BrainStem.Example
             }
         }
 
-        delegate void SetHeartbeatButtonHandler(bool up);
+        delegate void SetHeartbeatTextHandler(bool up);
         private void SetHeartBeatText(bool up)
         {
             try
             {
                 if (this.mOutputTextBox.InvokeRequired)
                 {
-                    SetHeartbeatButtonHandler d = new SetHeartbeatButtonHandler(SetHeartBeatText);
+                    SetHeartbeatTextHandler d = new SetHeartbeatTextHandler(SetHeartBeatText);
                     this.BeginInvoke(d, up);
                 }
                 else
