@@ -5,8 +5,8 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
 {
    public partial class ConfigServoForm : Form
    {
-      private const int MIN_SPEED = 0;
-      private const int MAX_SPEED = 15;
+      private const int MIN_SPEED = ServoConfiguration.MIN_SERVO_SPEED;
+      private const int MAX_SPEED = ServoConfiguration.MAX_SERVO_SPEED;
 
       private bool mSendCommands;
       private byte mModuleAddress;

@@ -285,7 +285,8 @@ namespace Bespoke.Robotics.BrainStem.TestHarness
                         // through 7. Convert.ToByte throws on text that is not a number or is
                         // above 255, and the catch below shows that error. Empty text sends null
                         // data.
-                        int count = (dataStr.Length > 7 ? 7 : dataStr.Length);
+                        int count = (dataStr.Length > Packet.MAX_DATA_BYTES
+                            ? Packet.MAX_DATA_BYTES : dataStr.Length);
 
                         data = new byte[count];
 
